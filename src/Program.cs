@@ -38,13 +38,13 @@ namespace EvsaNia
 
             mode = mode_split[0].ToString();
 
-            string ARG = mode_split[1].ToString();
+            string ARG = mode_split.Length > 1 ? mode_split[1].ToString() : "";
 
             if (mode == "telrorix-prelaunch14l://")
             {
                 Console.WriteLine("MODE: 2014L LAUNCH");
 
-                if (ARG == "-play")
+                if (ARG == "-play" && mode_split.Length > 4)
                 {
                     string GameURL = mode_split[2].ToString();
                     string AuthURL = mode_split[3].ToString();
