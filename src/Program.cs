@@ -27,7 +27,7 @@ namespace EvsaNia
                 Environment.Exit(0);
             }
 
-            string[] uri_split = _args.ToArray()[0].Split(' ');
+            string[] uri_split = _args[0].Split(' ');
 
             string mode = uri_split[0].ToString();
 
